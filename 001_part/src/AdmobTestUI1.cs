@@ -5,9 +5,10 @@ using UnityEngine.EventSystems;
 [ExecuteInEditMode]
 public class AdmobTestUI1 : MonoBehaviour {
 
-	void Start () {
+	void Awake () {
         // The name "Interstitial_1" is the key that Get looks up in OnEnable and Update.
         var _ad = AdmobManager.PrepareInterstitialAd("Interstitial_1");
+        AdmobManager.OnAdLoadedEvent += MyCustom_OnAdLoadedEvent;
         _ad.AdUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
         _ad.Create();
 	}

@@ -7,6 +7,7 @@ public class AdmobTestUIBan : MonoBehaviour {
 
 	void Start () {
         var _ad = AdmobManager.Prepare<BannerAd>("banner_with_diff_unit_id");
+        AdmobManager.OnAdLoadedEvent += MyCustom_OnAdLoadedEvent;
         _ad.AdUnitId = "YOUR_BANNER_AD_UNIT_ID";
         _ad.BannerType = EBannerAdType.BANNER;
         _ad.Orientation = EOrientation.PORTRAIT;
