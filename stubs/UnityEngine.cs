@@ -59,6 +59,7 @@ namespace UnityEngine {
 
 	public class Component : Object {
 		public GameObject gameObject;
+		public bool enabled = true;
 		internal bool started;
 		internal IEnumerator routine;
 		internal float resume;
@@ -184,7 +185,7 @@ namespace UnityEngine {
 		static void Each (GameObject[] objects, Action<Component> message) {
 			foreach (var go in objects)
 				foreach (var c in go.components.ToArray ())
-					if (scene.Contains (go))
+					if (scene.Contains (go) && c.enabled)
 						message (c);
 		}
 

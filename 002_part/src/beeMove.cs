@@ -49,6 +49,7 @@ public class beeMove : MonoBehaviour {
 						// Unlock is raised to sukces but never lowered.
 						if(sukces>levelLoad.unlock)
 							levelLoad.unlock = sukces;
+						enabled = false;
 						Destroy(gameObject);
 						transform.position = new Vector3(0,0,0);
 						Instantiate(prefab3, transform.position, Quaternion.identity);	
