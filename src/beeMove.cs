@@ -20,12 +20,11 @@ public class beeMove : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool t=true;
 		// Moves along its local up axis, so rotating the bee changes its heading.
 		transform.Translate (Vector2.up * beeSpeed * Time.deltaTime);
 
 		// The death flag is static, so the timer and collisions can both set it.
-		if (deadBee == t) {
+		if (deadBee) {
 			Instantiate(prefab2, transform.position, Quaternion.identity);
 			Destroy(gameObject);
 			transform.position = new Vector3(0,0,-5);
@@ -35,17 +34,16 @@ public class beeMove : MonoBehaviour {
 
 	}
 	void OnTriggerEnter2D(Collider2D hit){
-		bool t=true;
 		if (hit.gameObject.tag == "Mob")
-						deadBee = t;
+						deadBee = true;
 		if (hit.gameObject.tag == "Flower") {
 			flowersCount.flowersHave++;
 			Instantiate (prefab, hit.transform.position, Quaternion.identity);
 			Destroy (hit.gameObject);
 				}
 		// Finish counts only once all required flowers are collected.
-		if (hit.gameObject.tag == "Finish" && flowersCount.flowersComplet == t) {
-						deadBee = t;
+		if (hit.gameObject.tag == "Finish" && flowersCount.flowersComplet) {
+						deadBee = true;
 						// Unlock is raised to sukces but never lowered.
 						if(sukces>levelLoad.unlock)
 							levelLoad.unlock = sukces;

@@ -22,7 +22,6 @@ public class mobekMove : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool w = true;
 		// Reaching or passing a bound reverses that axis before the next step.
 		if (transform.position.x >= xMax) {
 			kierunekX = false;
@@ -38,7 +37,7 @@ public class mobekMove : MonoBehaviour {
 			kierunekY = true;		
 		}
 		// Moves speedX in one jump at most once per frameRate seconds, not smoothly per frame.
-		if (kierunekX == w && next < Time.time) {
+		if (kierunekX && next < Time.time) {
 			next = Time.time + frameRate;
 			transform.Translate (speedX, 0, 0);
 		}
@@ -47,7 +46,7 @@ public class mobekMove : MonoBehaviour {
 			transform.Translate (-speedX, 0, 0);
 		}
 		// Y keeps its own timer next1, so the axes step independently.
-		if (kierunekY == w && next1 < Time.time) {
+		if (kierunekY && next1 < Time.time) {
 			next1 = Time.time + frameRate;
 			transform.Translate (0, speedY, 0);
 		}
